@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class missionManager : MonoBehaviour {
+	public static bool win;
+}
