@@ -50,7 +50,7 @@ public class GameUI : MonoBehaviour
 				// Unlocks the next mission only when the mission just won is the newest one
 				// unlocked; "level" is one ahead of the zero-based mission index. Example: mission
 				// index 2 won with level 3 stores 4, while replaying index 0 leaves it unchanged.
-				if(Mode!=3 && GameObject.Find("menuManager").GetComponent<menuManager>().currentSelectedMission+1==PlayerPrefs.GetInt("level"))
+				if(Mode!=3 && GameObject.Find("menuManager").GetComponent<menuManager>().currentSelectedMission+1==PlayerPrefs.GetInt("level",1))
 				{
 					PlayerPrefs.SetInt("level",GameObject.Find("menuManager").GetComponent<menuManager>().currentSelectedMission+2);
 				}

@@ -70,9 +70,18 @@ public class JobTests
 	}
 
 	[Fact]
-	public void WinBringsUpTheWinMenu()
+	public void WinningTheNewestMissionUnlocksTheNextAndAnOlderOneDoesNot()
 	{
-		Assert.StartsWith("scene 2 Mode 3 timeScale 0 Active False", Last([.. Mission, "win", ""]));
+		Assert.StartsWith("scene 2 Mode 3 timeScale 0 Active False level 2 mission 0", Last([.. Mission, "win", ""]));
 		Assert.Null(GameObject.Find("GUIs"));
+		Assert.Contains("level 3 mission 0", Last([.. Mission, "win", "press Next Mission!", "win", "press Main menu", "load 2", "win"]));
+	}
+
+	[Fact]
+	public void NextMissionStartsTheFollowingMissionNotWon()
+	{
+		var output = Run([.. Mission, "win", "press More Games", "press Next Mission!", ""]);
+		Assert.Contains("OpenURL http://www.games.example/", output);
+		Assert.EndsWith("scene 2 Mode 0 timeScale 1 Active True level 2 mission 1 drew", output.Trim());
 	}
 }
